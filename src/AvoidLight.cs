@@ -5,6 +5,7 @@ public class AvoidLight : MonoBehaviour
 	private Player player;
 	private HeadShake shake;
 	private float maxMoveIntensivity = 0.2f;
+	private static float lastSeenTime = -1f;
 
 	void Start() 
 	{
@@ -36,6 +37,7 @@ public class AvoidLight : MonoBehaviour
 			{
 			shake.Shake();
 			player.IsMovingAvailable = false;
+			lastSeenTime = Time.time;
 		} 
 		else if (shake.ShakeIntensity > maxMoveIntensivity) 
 		{
@@ -43,8 +45,9 @@ public class AvoidLight : MonoBehaviour
 			// second, that takes 2 s.
 			player.IsMovingAvailable = false;
 		} 
-		else if (!player.IsMovingAvailable) 
+		else if (!player.IsMovingAvailable && lastSeenTime < Time.time) 
 		{
+			// Another light in view this frame keeps movement blocked.
 			player.IsMovingAvailable = true;
 		}
 	}
