@@ -116,9 +116,12 @@ public static class Program
 			{
 				s += " fade " + fade.color;
 			}
-			foreach (AnimationState clip in (System.Collections.IEnumerable)g.animation ?? new AnimationState[0])
+			if (g.animation != null)
 			{
-				s += FormattableString.Invariant($" {clip.name} speed {clip.speed}");
+				foreach (AnimationState clip in g.animation)
+				{
+					s += FormattableString.Invariant($" {clip.name} speed {clip.speed}");
+				}
 			}
 			Console.WriteLine(s);
 		}
