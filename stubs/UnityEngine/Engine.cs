@@ -33,7 +33,7 @@ namespace UnityEngine
 		{
 			Time.deltaTime = 1f / 60;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Running().Where(b => !b.started).ToList())
+			foreach (MonoBehaviour b in Behaviours().Where(b => !b.started).ToList())
 			{
 				if (Runs(b))
 				{
@@ -42,7 +42,7 @@ namespace UnityEngine
 				}
 			}
 			Physics.Step();
-			foreach (MonoBehaviour b in Running().Where(b => b.started).ToList())
+			foreach (MonoBehaviour b in Behaviours().Where(b => b.started).ToList())
 			{
 				if (Runs(b))
 				{
@@ -66,9 +66,9 @@ namespace UnityEngine
 			invokes.Add((behaviour, method, Time.time + delay));
 		}
 
-		private static IEnumerable<MonoBehaviour> Running()
+		private static IEnumerable<MonoBehaviour> Behaviours()
 		{
-			return scene.SelectMany(g => g.components).OfType<MonoBehaviour>().Where(Runs);
+			return scene.SelectMany(g => g.components).OfType<MonoBehaviour>();
 		}
 
 		private static bool Runs(MonoBehaviour b)
