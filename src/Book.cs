@@ -42,7 +42,7 @@ public class Book : MonoBehaviour {
 	}
 
 	void OnTriggerStay(Collider other) {
-		if (Input.GetButtonDown("Interact") && !isShelfed) {
+		if (Input.GetButtonDown("Interact") && !isShelfed && pickUp.IsPickedUp) {
 			Debug.Log("Shelfing...");
 			if (other.tag == "Shelf" && other.name != "Reserved") {
 				originalShelfId = other.name;

@@ -11,6 +11,10 @@ public class PickUp : MonoBehaviour {
 	private float dropTimer;
 	private float dropRate = .1f;
 
+	public bool IsPickedUp {
+		get { return isPickedUp; }
+	}
+
 	void Start () {
 		audio.volume = 0;
 		player = GameObject.FindWithTag("Player").GetComponent<Player>();
@@ -71,7 +75,9 @@ public class PickUp : MonoBehaviour {
 	}
 
 	void OnTriggerExit (Collider other) {
-		collisionCount--;
+		if (other.tag != "Player") {
+			collisionCount--;
+		}
 		if (collisionCount <= 0) {
 			collisionCount = 0;
 			isColliding = false;

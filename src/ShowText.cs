@@ -12,7 +12,7 @@ public class ShowText : MonoBehaviour
 	public void DisplayText(string text, float duration)
 	{
 		textMesh.text = text;
-		// A pending ResetText from an earlier call still fires and clears newer text early.
+		CancelInvoke("ResetText");
 		Invoke("ResetText", duration);
 	}
 

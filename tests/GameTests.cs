@@ -125,6 +125,16 @@ public class GameTests
 		Run("press Interact", "wait 1.2");
 
 		Assert.Equal(3, Application.loadedLevel);
+
+		// Book 2 on shelf 2, book 1 dropped loose at the edge of that shelf, book 2 taken off again:
+		// Interact drops book 2 and leaves book 1 loose.
+		Play(2, "axis Mouse X 18", "press Interact", "axis Mouse X -36", "press Interact", "axis Mouse X 27", "press Interact", "axis Mouse X -27",
+			"axis Vertical -1 0.15", "press Interact", "axis Vertical 1 0.3333", "press Interact");
+		Transform held = GameObject.FindWithTag("Head").transform.FindChild("Hand").GetChild(0);
+		Run("press Interact");
+
+		Assert.Null(held.parent);
+		Assert.NotNull(GameObject.Find("2"));
 	}
 
 	[Fact]
@@ -166,7 +176,7 @@ public class GameTests
 		int level = QualitySettings.GetQualityLevel();
 		Assert.Equal("Quality level: " + level + "/5", HeadText);
 
-		Run("wait 3");
+		Run("wait 3.1");
 
 		Assert.Equal("", HeadText);
 	}

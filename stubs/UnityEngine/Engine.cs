@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static List<GameObject> scene = new List<GameObject>();
 		public static bool quit;
 		internal static int pendingLevel = -1;
-		private static List<(MonoBehaviour behaviour, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
+		internal static List<(MonoBehaviour behaviour, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 
 		public static void Load(int level)
 		{

@@ -241,5 +241,10 @@ namespace UnityEngine
 		{
 			Engine.Invoke(this, methodName, time);
 		}
+
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
+		}
 	}
 }
