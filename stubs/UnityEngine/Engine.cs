@@ -15,7 +15,7 @@ namespace UnityEngine
 		public static List<GameObject> scene = new List<GameObject>();
 		public static bool quit;
 		internal static int pendingLevel = -1;
-		internal static List<(MonoBehaviour behaviour, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
+		private static List<(MonoBehaviour behaviour, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
 
 		public static void Load(int level)
 		{
@@ -51,8 +51,11 @@ namespace UnityEngine
 			}
 			foreach (var i in invokes.Where(i => i.time <= Time.time).ToList())
 			{
-				invokes.Remove(i);
-				Call(i.behaviour, i.method, null);
+				// One cancelled by an earlier call of this frame is gone from the list and does not run.
+				if (invokes.Remove(i))
+				{
+					Call(i.behaviour, i.method, null);
+				}
 			}
 			if (pendingLevel >= 0)
 			{
@@ -66,12 +69,17 @@ namespace UnityEngine
 			invokes.Add((behaviour, method, Time.time + delay));
 		}
 
+		internal static void CancelInvoke(MonoBehaviour behaviour, string method)
+		{
+			invokes.RemoveAll(i => i.behaviour == behaviour && i.method == method);
+		}
+
 		private static IEnumerable<MonoBehaviour> Behaviours()
 		{
 			return scene.SelectMany(g => g.components).OfType<MonoBehaviour>();
 		}
 
-		private static bool Runs(MonoBehaviour b)
+		internal static bool Runs(MonoBehaviour b)
 		{
 			return b.enabled && b.gameObject.activeInHierarchy;
 		}

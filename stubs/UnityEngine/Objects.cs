@@ -58,7 +58,7 @@ namespace UnityEngine
 		{
 			if (!value && activeInHierarchy)
 			{
-				foreach (MonoBehaviour b in Hierarchy().OfType<MonoBehaviour>().Where(b => b.enabled && b.gameObject.activeInHierarchy).ToList())
+				foreach (MonoBehaviour b in Hierarchy().OfType<MonoBehaviour>().Where(Engine.Runs).ToList())
 				{
 					Engine.Call(b, "OnDisable", null);
 				}
@@ -244,7 +244,7 @@ namespace UnityEngine
 
 		public void CancelInvoke(string methodName)
 		{
-			Engine.invokes.RemoveAll(i => i.behaviour == this && i.method == methodName);
+			Engine.CancelInvoke(this, methodName);
 		}
 	}
 }
