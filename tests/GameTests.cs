@@ -55,7 +55,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J1_TurnsTiltsClampedAndWalks()
+	public void TurnsTiltsClampedAndWalks()
 	{
 		Play(2, "axis Mouse X 18", "axis Mouse Y 30", "axis Vertical 1 1");
 
@@ -64,7 +64,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J2_InteractUsesWhatTheViewPointsAt()
+	public void InteractUsesWhatTheViewPointsAt()
 	{
 		Play(6, "axis Mouse X -18", "press Interact");
 
@@ -72,7 +72,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J3_PicksUpCarriesAndDrops()
+	public void PicksUpCarriesAndDrops()
 	{
 		Play(2, "axis Mouse X 9", "press Interact", "axis Mouse X -9");
 		Transform book = GameObject.FindWithTag("Head").transform.FindChild("Hand").GetChild(0);
@@ -86,7 +86,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J4_IntroTurnsTheComputerOnAfterSevenObjects()
+	public void IntroTurnsTheComputerOnAfterSevenObjects()
 	{
 		Play(0, "axis Mouse X 9", "press Interact");
 		GameObject text = GameObject.Find("Pills").transform.GetChild(0).gameObject;
@@ -102,7 +102,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J5_MailReadsBackAndReplies()
+	public void MailReadsBackAndReplies()
 	{
 		Play(1, "wait 0.1");
 		Assert.Equal(Color.red, TitleColor("Drinks"));
@@ -119,7 +119,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J6_BooksOnTheirShelvesReadyTheComputer()
+	public void BooksOnTheirShelvesReadyTheComputer()
 	{
 		Play(2, books);
 		Run("press Interact", "wait 1.2");
@@ -138,7 +138,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J7_ClosingEveryShutterReadiesTheComputer()
+	public void ClosingEveryShutterReadiesTheComputer()
 	{
 		Play(4, "axis Mouse X -18", "press Interact", "axis Mouse X 36", "press Interact", "axis Mouse X -18", "wait 8", "press Interact", "wait 1.2");
 
@@ -146,7 +146,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J8_LightInViewShakesBlursAndBlocksWalking()
+	public void LightInViewShakesBlursAndBlocksWalking()
 	{
 		Play(4, "axis Mouse X -18", "wait 1", "axis Vertical 1 0.5");
 		Assert.True(Camera.main.GetComponent<MotionBlur>().blurAmount > 0);
@@ -159,7 +159,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J9_SleepTerrorsLetThePlayerRest()
+	public void SleepTerrorsLetThePlayerRest()
 	{
 		Play(6, "axis Mouse X -18", "press Interact", "axis Mouse X 27", "press Interact", "axis Mouse X 18", "press Interact", "axis Mouse X -27", "wait 1");
 		Assert.Equal("Ahh... Finally I can rest.", HeadText);
@@ -170,7 +170,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J10_QualityChangeIsNoticedForThreeSeconds()
+	public void QualityChangeIsNoticedForThreeSeconds()
 	{
 		Play(2, "press GraphicsMinus", "press GraphicsPlus");
 		int level = QualitySettings.GetQualityLevel();
@@ -182,7 +182,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J11_ZoomsWhileHeld()
+	public void ZoomsWhileHeld()
 	{
 		Play(2, "hold Zoom 0.5");
 		Assert.Equal(35, Camera.main.fieldOfView);
@@ -193,7 +193,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J12_TogglesTheCrosshair()
+	public void TogglesTheCrosshair()
 	{
 		Play(2, "press ToggleCrosshair");
 
@@ -201,7 +201,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J13_ResetReloadsAndQuitQuits()
+	public void ResetReloadsAndQuitQuits()
 	{
 		Play(2, "axis Vertical 1 1", "press Reset");
 		Assert.Equal(Vector3.zero, Player.transform.position);
@@ -212,7 +212,7 @@ public class GameTests
 	}
 
 	[Fact]
-	public void J14_CreditsFadeInScrollAndQuit()
+	public void CreditsFadeInScrollAndQuit()
 	{
 		Play(8, "wait 5");
 		Assert.Equal(0.5f, GameObject.Find("Credits").GetComponent<CameraFade>().color.a, 1);
