@@ -28,7 +28,7 @@ public class AvoidLight : MonoBehaviour
 
 		// Uses the collider's bounding box against the main camera frustum, so partly visible or
 		// hidden behind walls still counts.
-		if (GeometryUtility.TestPlanesAABB(planes, this.transform.collider.bounds))
+		if (GeometryUtility.TestPlanesAABB(planes, collider.bounds))
 		{
 			isVisible = true;
 		}

@@ -37,10 +37,7 @@ public class Computer : MonoBehaviour
 
 	private void LoadNextLevel()
 	{
-		var currentLevel = Application.loadedLevel;
-		var nextLevel = currentLevel + 1;
-		
-		Application.LoadLevel(nextLevel);
+		Application.LoadLevel(Application.loadedLevel + 1);
 	}
 
 	public void PlayNewMessageSound()

@@ -18,7 +18,7 @@ public class PickUp : MonoBehaviour {
 	void Start () {
 		audio.volume = 0;
 		player = GameObject.FindWithTag("Player").GetComponent<Player>();
-		hand = GameObject.FindWithTag("Head").transform.FindChild("Hand").transform;
+		hand = GameObject.FindWithTag("Head").transform.FindChild("Hand");
 		Invoke("EnableSounds", 1);
 	}
 	

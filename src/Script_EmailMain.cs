@@ -100,9 +100,7 @@ public class Script_EmailMain : MonoBehaviour
 	public void AddEmail(int nIndex)
 	{		
 		string[] emailContentStr = GetComponent<Script_PresetEmails>().GetEmailContent(nIndex);
-		string a = emailContentStr[1];
-		string b = emailContentStr[2];
-		
+
 		GameObject newEmail = (GameObject)Instantiate(emailPrefab);
 		newEmail.GetComponentInChildren<MeshRenderer>().material.color = Color.red;
 		
@@ -110,7 +108,7 @@ public class Script_EmailMain : MonoBehaviour
 		emailListSize++;
 		
 		emailList[emailListSize] = newEmail;
-		newEmail.GetComponent<Script_Email>().Init(a, b, nIndex);
+		newEmail.GetComponent<Script_Email>().Init(emailContentStr[1], emailContentStr[2], nIndex);
 
 		drawEmails();
 	}
@@ -180,10 +178,7 @@ public class Script_EmailMain : MonoBehaviour
 	private void ChangeNextLevel()
 	{
 		// Moves to the next scene in build order.
-		var currentLevel = Application.loadedLevel;
-		var nextLevel = currentLevel + 1;
-		
-		Application.LoadLevel(nextLevel);
+		Application.LoadLevel(Application.loadedLevel + 1);
 	}
 	
 }

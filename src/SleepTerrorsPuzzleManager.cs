@@ -55,9 +55,6 @@ public class SleepTerrorsPuzzleManager : MonoBehaviour
 
 	private void LoadNextLevel()
 	{
-		var currentLevel = Application.loadedLevel;
-		var nextLevel = currentLevel + 1;
-		
-		Application.LoadLevel(nextLevel);
+		Application.LoadLevel(Application.loadedLevel + 1);
 	}
 }
