@@ -4,7 +4,7 @@ public class AvoidLight : MonoBehaviour
 {
 	private Player player;
 	private HeadShake shake;
-	private float maxMoveIntensivity = 0.2f;
+	private float maxMoveIntensity = 0.2f;
 	private static float lastSeenTime = -1f;
 
 	void Start() 
@@ -39,7 +39,7 @@ public class AvoidLight : MonoBehaviour
 			player.IsMovingAvailable = false;
 			lastSeenTime = Time.time;
 		} 
-		else if (shake.ShakeIntensity > maxMoveIntensivity) 
+		else if (shake.ShakeIntensity > maxMoveIntensity) 
 		{
 			// Movement stays blocked until the shake decays to 0.2. From the 0.4 cap at 0.1 per
 			// second, that takes 2 s.

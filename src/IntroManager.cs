@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class IntroManager : MonoBehaviour 
 {
-	private int requitredTriggedCount = 7;
+	private int requiredTriggedCount = 7;
 	private int triggedCount = 0;
 	private Computer computer;
 
@@ -17,7 +17,7 @@ public class IntroManager : MonoBehaviour
 		audio.Play();
 
 		// Every trigger from the seventh on schedules ComputerReady again, 6 s later.
-		if (requitredTriggedCount <= triggedCount) 
+		if (requiredTriggedCount <= triggedCount) 
 		{
 			Invoke("ComputerReady", 6f);
 		}
